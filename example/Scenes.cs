@@ -40,7 +40,7 @@ public static class Scenes
 		return button;
 	}
 
-	static void MakeCamera(float x, float y, float z)
+	static void MakeCameraAndSound(float x, float y, float z)
 	{
 		Make("Main Camera", x, y, z).AddComponent<Camera>();
 		Make("ButtonclickSound", 0, 0, -10).AddComponent<AudioSource>();
@@ -62,7 +62,7 @@ public static class Scenes
 	public static void Menu(bool backup)
 	{
 		Open();
-		MakeCamera(0.17f, 3, -4);
+		MakeCameraAndSound(0.17f, 3, -4);
 		Get("Main Camera").transform.eulerAngles = new Vector3(0, 30, 0);
 		Button("ClassicMode", 0.13f, -2.6f);
 		Button("No-ads", -1.7f, -2.6f);
@@ -98,7 +98,7 @@ public static class Scenes
 	{
 		Open();
 		WorldSelection.melsavoCountforLevels = world;
-		MakeCamera(0, 0, 0);
+		MakeCameraAndSound(0, 0, 0);
 		var panel = Make("sharepanel", 0, 0, 1);
 		panel.SetActive(false);
 		Make("Sharetesting", 0, 0, 0).AddComponent<Sharetesting>().sharepanel = panel;
@@ -126,7 +126,7 @@ public static class Scenes
 	public static void Play()
 	{
 		Open();
-		MakeCamera(0, 0, 0);
+		MakeCameraAndSound(0, 0, 0);
 		Make("GameController", 0, 0, 0).AddComponent<GameController>();
 		Make("pillar", -4, 0, 10).AddComponent<PillerRotate>();
 		Make("spinner", 4, 0, 10).AddComponent<PRotate>();
