@@ -34,6 +34,8 @@ public class GameTests
 		Assert.Contains(printed, Printed());
 	}
 
+	static string Skin() => Scenes.Get("gSign").GetComponent<SpriteRenderer>().sprite.name;
+
 	static Vector3 Rotation(string name) => Scenes.Get(name).transform.eulerAngles;
 
 	static bool Flag(bool backup, string name) => (bool)(backup ? typeof(MenuPageBackup) : typeof(MenuPage)).GetField(name).GetValue(null);
@@ -99,10 +101,10 @@ public class GameTests
 		PlayGameServicesHandler.Instance.AuthenticateOrLogin(SignInEvent.None);
 		Scenes.Menu(false);
 		Scenes.Wait(8);
-		Assert.Equal("gSignIn", Scenes.Get("gSign").GetComponent<SpriteRenderer>().sprite.name);
+		Assert.Equal("gSignIn", Skin());
 		Scenes.Tap("gSign");
 		Assert.False(PlayGameServicesHandler.Instance.IsSignedIn());
-		Assert.Equal("gSignOut", Scenes.Get("gSign").GetComponent<SpriteRenderer>().sprite.name);
+		Assert.Equal("gSignOut", Skin());
 		Scenes.Tap("gSign");
 		Assert.True(PlayGameServicesHandler.Instance.IsSignedIn());
 	}
@@ -112,7 +114,7 @@ public class GameTests
 	{
 		MenuPage.signInFromAch = true;
 		Scenes.Menu(false);
-		Assert.Equal("gSignOut", Scenes.Get("gSign").GetComponent<SpriteRenderer>().sprite.name);
+		Assert.Equal("gSignOut", Skin());
 		Assert.DoesNotContain("GSConfig.ShowLeaderBoard", Printed());
 		MenuPage.signInFromLB = true;
 		Scenes.Menu(false);
@@ -125,7 +127,7 @@ public class GameTests
 		MenuPageBackup.signInFromAch = MenuPageBackup.signInFromLB = true;
 		output.GetStringBuilder().Clear();
 		Scenes.Menu(true);
-		Assert.Equal("gSignIn", Scenes.Get("gSign").GetComponent<SpriteRenderer>().sprite.name);
+		Assert.Equal("gSignIn", Skin());
 		Assert.Contains("GSConfig.ShowAchievements", Printed());
 		Assert.Contains("GSConfig.ShowLeaderBoard", Printed());
 		Assert.False(MenuPageBackup.signInFromAch || MenuPageBackup.signInFromLB);
@@ -138,7 +140,7 @@ public class GameTests
 		Scenes.Menu(true);
 		Assert.Equal(20, PlayerPrefs.GetInt(gameEnum.LevelsUnlocked));
 		Assert.Equal(3000000, PlayerPrefs.GetInt(gameEnum.TotalScore));
-		Assert.Equal("gSignOut", Scenes.Get("gSign").GetComponent<SpriteRenderer>().sprite.name);
+		Assert.Equal("gSignOut", Skin());
 		Scenes.Wait(8);
 		Scenes.Tap("gSign");
 		Assert.False(PlayGameServicesHandler.Instance.IsSignedIn());
