@@ -24,9 +24,7 @@ public class RingTween : MonoBehaviour
             // collides instead of passing through things.
             base.gameObject.GetComponent<MeshCollider>().isTrigger = false;
             base.gameObject.GetComponent<Rigidbody>().useGravity = true;
-            // Find returns the first arr(Clone); with several arrows this may not be the one that
-            // hit.
-            GameObject.Find("arr(Clone)").GetComponent<Rigidbody>().isKinematic = true;
+            col.gameObject.GetComponent<Rigidbody>().isKinematic = true;
         }
     }
 

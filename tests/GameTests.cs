@@ -233,13 +233,18 @@ public class GameTests
 		Scenes.Wait(0.1f);
 		Assert.True(ring.GetComponent<MeshCollider>().isTrigger);
 		Assert.False(ring.GetComponent<Rigidbody>().useGravity);
+		Scenes.Shoot("ground");
 		iTween.MoveTo(Scenes.Get("spinner"), iTween.Hash("x", 0, "time", 1));
-		Scenes.Shoot("ring");
+		var later = new GameObject("arr(Clone)");
+		later.AddComponent<BoxCollider>();
+		later.AddComponent<Rigidbody>();
+		later.transform.position = ring.transform.position;
 		Scenes.Wait(1);
 		Assert.Equal(4, Scenes.Get("spinner").transform.position.x);
 		Assert.False(ring.GetComponent<MeshCollider>().isTrigger);
 		Assert.True(ring.GetComponent<Rigidbody>().useGravity);
-		Assert.True(Scenes.Get("arr(Clone)").GetComponent<Rigidbody>().isKinematic);
+		Assert.True(later.GetComponent<Rigidbody>().isKinematic);
+		Assert.False(Scenes.Get("arr(Clone)").GetComponent<Rigidbody>().isKinematic);
 	}
 
 	[Theory]
