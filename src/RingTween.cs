@@ -22,8 +22,8 @@ public class RingTween : MonoBehaviour
             iTween.Stop();
             // The collider is switched to solid before gravity is turned on so the falling ring
             // collides instead of passing through things.
-            base.gameObject.GetComponent<MeshCollider>().isTrigger = false;
-            base.gameObject.GetComponent<Rigidbody>().useGravity = true;
+            gameObject.GetComponent<MeshCollider>().isTrigger = false;
+            gameObject.GetComponent<Rigidbody>().useGravity = true;
             col.gameObject.GetComponent<Rigidbody>().isKinematic = true;
         }
     }
