@@ -36,8 +36,8 @@ public class GUIUtils : MonoBehaviour
         float minscreen=720;
         
 		GUITexture button=GameObject.Find(buttonName).GetComponent<GUITexture>();
-		float buttonwidth=button.gameObject.GetComponent<GUITexture>().pixelInset.width;
-		float buttonheight=button.gameObject.GetComponent<GUITexture>().pixelInset.height;
+		float buttonwidth=button.pixelInset.width;
+		float buttonheight=button.pixelInset.height;
 		// The helpers pass results through static fields, so this order matters: ydashfun reads
 		// xdashval, and zfun needs xval and ydashval.
 		xfun(buttonwidth, buttonheight);
